@@ -18,10 +18,13 @@ namespace WindowsFormsApp_教えて_天気予報情報__20190228
         public async Task taskAsync(String url)
         {
             dummyUrl = url;
-            var client = new HttpClient();
-            // A failed request throws here, so none of the fields below are assigned;
-            // descriptionText keeps its default text.
-            String json = await client.GetStringAsync(url);
+            String json;
+            using (var client = new HttpClient())
+            {
+                // A failed request throws here, so none of the fields below are assigned;
+                // descriptionText keeps its default text.
+                json = await client.GetStringAsync(url);
+            }
             // Holds the raw text before the null replacement, so it still shows the original
             // nulls.
             dummyJson = json;
