@@ -53,8 +53,6 @@ namespace WindowsFormsApp_教えて_天気予報情報__20190228
             min1 = token["forecasts"][1]["temperature"]["min"]["celsius"].Value<String>();
             labelText0 = token["forecasts"][0]["dateLabel"].Value<String>();
             labelText1 = token["forecasts"][1]["dateLabel"].Value<String>();
-            imageIconUrl0 = token["forecasts"][0]["image"]["url"].Value<String>();
-            imageIconUrl1 = token["forecasts"][1]["image"]["url"].Value<String>();
             labelDate0 = token["forecasts"][0]["date"].Value<String>();
             labelDate1 = token["forecasts"][1]["date"].Value<String>();
         }
