@@ -37,7 +37,7 @@ namespace WindowsFormsApp_教えて_天気予報情報__20190228
                 loader.title, loader.area, loader.pref, loader.city, loader.publicTime0, loader.descriptionText,
                 loader.labelText0, loader.labelDate0, loader.telop0, loader.max0, loader.min0,
                 loader.labelText1, loader.labelDate1, loader.telop1, loader.max1, loader.min1,
-                loader.dummyUrl, loader.dummyJson);
+                loader.requestUrl, loader.rawJson);
         }
     }
 }

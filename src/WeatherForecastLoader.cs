@@ -17,7 +17,7 @@ namespace WindowsFormsApp_教えて_天気予報情報__20190228
     {
         public async Task taskAsync(String url)
         {
-            dummyUrl = url;
+            requestUrl = url;
             String json;
             using (var client = new HttpClient())
             {
@@ -27,7 +27,7 @@ namespace WindowsFormsApp_教えて_天気予報情報__20190228
             }
             // Holds the raw text before the null replacement, so it still shows the original
             // nulls.
-            dummyJson = json;
+            rawJson = json;
             //JSON の気温に null があると値の取得でエラーが発生する
             json = json.Replace("\"max\":null", "\"max\":{\"celsius\":\"999\",\"fahrenheit\":\"999\"}");
             // Replacing the literal null text lets the celsius lookups below succeed, and a
@@ -78,7 +78,7 @@ namespace WindowsFormsApp_教えて_天気予報情報__20190228
         public String labelDate0;
         public String labelDate1;
         public String labelDate2;
-        public String dummyJson;
-        public String dummyUrl;
+        public String rawJson;
+        public String requestUrl;
     }
 }
